@@ -15,17 +15,17 @@ public class AttackSMB : StateMachineBehaviour
     public AudioClip[] SFX;
 
     private playercontroller playerController;
-    private FSMBehavior fsmBehavior;
+    private EnemyFSM fsmBehavior;
     private bool isAttack;
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         audioSource = animator.GetComponent<AudioSource>();
         if (isGiveDamage)
         {
-            // Needs an FSMBehavior on the animator's object with a target that has a
+            // Needs an EnemyFSM on the animator's object with a target that has a
             // playercontroller; if any is absent this line throws on entry.
-            playerController = animator.GetComponent<FSMBehavior>().target.GetComponent<playercontroller>();
-            fsmBehavior = animator.GetComponent<FSMBehavior>();
+            playerController = animator.GetComponent<EnemyFSM>().target.GetComponent<playercontroller>();
+            fsmBehavior = animator.GetComponent<EnemyFSM>();
 
             if (playerController)
             {

@@ -28,6 +28,11 @@ public class EnemyFSM : MonoBehaviour
     private GameController _gameController;
     private float exitDist;
     public bool death;
+
+    public GameObject target
+    {
+        get { return fsmSettings.target; }
+    }
     #endregion
 
     #region MonoCalls

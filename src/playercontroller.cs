@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class playercontroller : MonoBehaviour
+{
+    public float health = 100;
+
+    public void Damage(float amount)
+    {
+        health -= amount;
+    }
+}
