@@ -304,8 +304,8 @@ public class EnemyFSM : MonoBehaviour
         exitDist = index == 1 ? fsmSettings.carExitAttack : fsmSettings.humanExitAttack;
         if (CalculateDistance(transform, fsmSettings.target.transform) > exitDist)
         {
-            // Exits to CarChase for both car and human attacks.
-            state = State.CarChase;
+            // Exits to the chase of its own kind, as attackType and exitDist are chosen.
+            state = index == 1 ? State.CarChase : State.HumanChase;
             OnExitAttackCall(attackType);
         }
     }

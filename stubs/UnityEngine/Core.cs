@@ -207,17 +207,18 @@ namespace UnityEngine
             time += deltaTime;
             Time.deltaTime = deltaTime;
             List<Component> live = objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
+            List<MonoBehaviour> behaviours = live.OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
+            {
+                behaviour.started = true;
+                behaviour.Call("Start");
+            }
             foreach (SphereCollider sphere in live.OfType<SphereCollider>())
             {
                 sphere.Sense();
             }
-            foreach (MonoBehaviour behaviour in live.OfType<MonoBehaviour>().Where(b => b.enabled))
+            foreach (MonoBehaviour behaviour in behaviours)
             {
-                if (!behaviour.started)
-                {
-                    behaviour.started = true;
-                    behaviour.Call("Start");
-                }
                 behaviour.Call("Update");
             }
             // A coroutine resumes at most once a frame, never in the frame it last ran.
