@@ -45,6 +45,8 @@ public static class Program
         Show("revolver picked up");
         scene.weapons.PreviousSecondaryWeapon();
         Show("previous secondary");
+        scene.weapons.NextSecondaryWeapon();
+        Show("next secondary");
         scene.weapons.RemovePrimaryWeapon();
         Show("primary dropped");
     }

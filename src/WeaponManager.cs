@@ -51,7 +51,10 @@ public class WeaponManager : MonoBehaviour
     // Remove Primary Weapon
     public void RemovePrimaryWeapon()
     {
-
+        primaryWeapons.Remove(currentPrimaryWeapon);
+        currentPrimaryWeapon = null;
+        currentPrimaryIndex = -1;
+        UIController.Instance.UpdateWeaponUI(true, false);
     }
 
     // Add Secondary Weapon
@@ -77,7 +80,10 @@ public class WeaponManager : MonoBehaviour
     // Remove SecondaryWeapon
     public void RemoveSecondaryWeapon()
     {
-
+        secondaryWeapons.Remove(currentSecondaryWeapon);
+        currentSecondaryWeapon = null;
+        currentSecondaryIndex = -1;
+        UIController.Instance.UpdateWeaponUI(false, true);
     }
 
     public void NextPrimaryWeapon()
@@ -126,12 +132,42 @@ public class WeaponManager : MonoBehaviour
 
     public void NextSecondaryWeapon()
     {
+        if (secondaryWeapons.Count <= 0)
+        {
+            return;
+        }
 
+        if (currentSecondaryIndex < secondaryWeapons.Count - 1)
+        {
+            currentSecondaryIndex++;
+        }
+        else
+        {
+            currentSecondaryIndex = 0;
+        }
+
+        OnSetupSecondaryWeapon(secondaryWeapons[currentSecondaryIndex]);
+        OnSelectSecondaryWeapon();
     }
 
     public void PreviousSecondaryWeapon()
     {
+        if (secondaryWeapons.Count <= 0)
+        {
+            return;
+        }
 
+        if (currentSecondaryIndex > 0)
+        {
+            currentSecondaryIndex--;
+        }
+        else
+        {
+            currentSecondaryIndex = secondaryWeapons.Count - 1;
+        }
+
+        OnSetupSecondaryWeapon(secondaryWeapons[currentSecondaryIndex]);
+        OnSelectSecondaryWeapon();
     }
     #endregion
 
