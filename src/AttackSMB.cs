@@ -17,9 +17,11 @@ public class AttackSMB : StateMachineBehaviour
     private playercontroller playerController;
     private EnemyFSM fsmBehavior;
     private bool isAttack;
+    private int attackLoop;
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         audioSource = animator.GetComponent<AudioSource>();
+        isAttack = false;
         if (isGiveDamage)
         {
             // Needs an EnemyFSM on the animator's object with a target that has a
@@ -51,6 +53,7 @@ public class AttackSMB : StateMachineBehaviour
                 // Latches so damage lands once per window rather than every frame the window is
                 // open.
                 isAttack = true;
+                attackLoop = (int)stateInfo.normalizedTime;
                 playerController.Damage(damageAmt);
                 Debug.Log("Attack Player sound + Damage...");
                 if (audioSource)
@@ -58,7 +61,7 @@ public class AttackSMB : StateMachineBehaviour
                     audioSource.PlayOneShot(SFX[UnityEngine.Random.Range(0, SFX.Length)]);
                 }
             }
-            else if (stateInfo.normalizedTime % 1 > attackEndTime)
+            else if (stateInfo.normalizedTime % 1 > attackEndTime || (int)stateInfo.normalizedTime > attackLoop)
             {
                 isAttack = false;
             }

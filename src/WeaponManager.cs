@@ -105,7 +105,6 @@ public class WeaponManager : MonoBehaviour
         }
 
         OnSetupPrimaryWeapon(primaryWeapons[currentPrimaryIndex]);
-        OnSelectPrimaryWeapon();
     }
 
     public void PreviousPrimaryWeapon()
@@ -127,7 +126,6 @@ public class WeaponManager : MonoBehaviour
         }
 
         OnSetupPrimaryWeapon(primaryWeapons[currentPrimaryIndex]);
-        OnSelectPrimaryWeapon();
     }
 
     public void NextSecondaryWeapon()

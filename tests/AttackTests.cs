@@ -29,5 +29,17 @@ public class AttackTests : SceneTest
         Frames(1, 0.2f);
         Frames(1, 0.75f);
         Assert.Equal(80, scene.playerController.health);
+
+        // Left inside the window after its hit, the state's next entry still hits.
+        Anim.Play(1, scene.attack);
+        Frames(4);
+        Anim.Play(1, scene.attack);
+        Frames(4);
+        Assert.Equal(60, scene.playerController.health);
+
+        // A window that runs to the loop's end still hits once each loop.
+        scene.attack.attackEndTime = 1;
+        Frames(10);
+        Assert.Equal(50, scene.playerController.health);
     }
 }
